@@ -5,10 +5,10 @@ using System.Linq;
 using System.Globalization;
 using Tekla.Structures.Model;
 using Tekla.Structures.Geometry3d;
-using Tekla.Structures.Model.UI;
 
 using cs_net_lib;
 using CS_Parts_From_Excel__ML057_;
+using Constants = CS_Parts_From_Excel__ML057_.Constants;
 
 /// <summary>
 /// One spreadsheet row gathered field by field through AssignField, then turned into a beam,
@@ -226,8 +226,8 @@ internal class PartData
     {
         PartType = clsEnums.EPartType.None;
         Profile = string.Empty;
-        Material = Constants.CONST_MATERIAL_DEFAULT;
-        Class = Constants.CONST_CLASS_DEFAULT;
+        Material = clsConstants.DEFAULT_MATERIAL;
+        Class = clsConstants.DEFAULT_CLASS;
         Name = string.Empty;
         Rotation = Position.RotationEnum.FRONT;
         RotationOffset = 0;
@@ -272,9 +272,9 @@ internal class PartData
     {
         switch (pString.ToUpper())
         {
-            case Constants.CONST_BEAM_StringType: return clsEnums.EPartType.Beam;
-            case Constants.CONST_POLYBEAM_StringType: return clsEnums.EPartType.PolyBeam;
-            case Constants.CONST_CONTOURPLATE_StringType: return clsEnums.EPartType.ContourPlate;
+            case clsConstants.PART_TYPE_BEAM: return clsEnums.EPartType.Beam;
+            case clsConstants.PART_TYPE_POLYBEAM: return clsEnums.EPartType.PolyBeam;
+            case clsConstants.PART_TYPE_PLATE: return clsEnums.EPartType.ContourPlate;
             default: return clsEnums.EPartType.None;
         }
     }
@@ -322,11 +322,11 @@ internal class PartData
             default:
                 {
                     // UDA Name, Check if it has an UDA header
-                    if (pString_Header.Length >= 3 && Constants.CONST_UDA_STRING.Substring(0, 3) == pString_Header.Substring(0, 3).ToUpper())
+                    if (pString_Header.Length >= 3 && Constants.udaConst.Substring(0, 3) == pString_Header.Substring(0, 3).ToUpper())
                     {
                         // Names and values are added in pairs, so index i in both lists always
                         // refers to the same attribute.
-                        UserPropertyNames.Add(pString_Header.Substring(Constants.CONST_UDA_STRING.Length));
+                        UserPropertyNames.Add(pString_Header.Substring(Constants.udaConst.Length));
                         UserPropertyValues.Add(pString_Value);
                     }
                 }
@@ -381,8 +381,8 @@ internal class PartData
         // switch above.
         if (Profile == string.Empty)
         {
-            if (PartType == clsEnums.EPartType.ContourPlate) { Profile = Constants.CONST_PROFILE_CONTOUR; }
-            else { Profile = Constants.CONST_PROFILE_DEFAULT; }
+            if (PartType == clsEnums.EPartType.ContourPlate) { Profile = clsConstants.DEFAULT_PROFILE_PLATE; }
+            else { Profile = clsConstants.DEFAULT_PROFILE_BEAM; }
         }
     }
 }

@@ -64,5 +64,32 @@ namespace CS_Parts_From_Excel__ML057_
         /// This array stores the indexes of the old tekla properties in the structure excel
         /// </summary>
         public static int[] OldHeaderPosition = { 20, 21, 22 };
+
+        /// <summary>
+        /// Report property of a part that tells whether it belongs to a cast unit, and the value
+        /// it gives, upper-cased, when it does.
+        /// </summary>
+        public const string CONST_CAST_UNIT_REPORT_PROPERTY = "CAST_UNIT";
+        public const string CONST_TRUE_String = "TRUE";
+
+        /// <summary>
+        /// Localization keys of the errors for a beam, polybeam or contour plate that was not created.
+        /// </summary>
+        public const string CONST_ERROR_CODE_20 = "ms_BeamNotCreated";
+        public const string CONST_ERROR_CODE_10 = "ms_PolyBeamNotCreated";
+        public const string CONST_ERROR_CODE_01 = "ms_ContourPlateNotCreated";
+
+        /// <summary>
+        /// Localization keys of the words for the sheet row and for the part type in a failed row.
+        /// </summary>
+        public const string CONST_TEXT_110 = "ms_TableRow";
+        public const string CONST_TEXT_112 = "ms_PartType";
+
+        /// <summary>
+        /// Formats of a failed row: the row word and the sheet row, then the type word and the type.
+        /// The second one ends in a comma that the caller trims.
+        /// </summary>
+        public const string CONST_ERROR_MESSAGE01 = "{0} {1}, ";
+        public const string CONST_ERROR_MESSAGE02 = "{0} {1},";
     }
 }
