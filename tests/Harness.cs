@@ -72,20 +72,21 @@ internal static class Harness
     }
 
     /// <summary>
-    /// Answers the next modal dialog with the result, after letting the test fill it in; returns
-    /// a count of the dialogs answered so far.
+    /// Answers the next modal dialog with the result, after letting the test fill it in; tells
+    /// whether it has been answered.
     /// </summary>
-    public static Func<int> Answer(DialogResult result, Action<Form> fillIn = null)
+    public static Func<bool> Answer(DialogResult result, Action<Form> fillIn = null)
     {
-        int answered = 0;
+        bool answered = false;
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
             if (dialog == null) return;
+            timer.Stop();
             if (fillIn != null) fillIn(dialog);
             dialog.DialogResult = result;
-            answered++;
+            answered = true;
         };
         timer.Start();
         return () => answered;

@@ -1,8 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using CS_Parts_From_Excel__ML057_;
+using Tekla.Structures.Dialog.UIControls;
+using Tekla.Structures.Model;
 using Xunit;
 using static Harness;
 
@@ -58,9 +62,9 @@ public class JobTests
             Assert.Empty(sheets.Items);
             Assert.False(sheets.Enabled);
 
-            Func<int> answered = Answer(DialogResult.OK);
+            Func<bool> answered = Answer(DialogResult.OK);
             Get<TextBox>(form, "textBox1").Text = Path.Combine(Path.GetDirectoryName(path), "missing" + StringResources.GetString(29842) + ".xlsx");
-            Assert.Equal(1, answered());
+            Assert.True(answered());
             form.Close();
         });
     }
@@ -89,6 +93,130 @@ public class JobTests
             Assert.Contains("points=(0,0,0) (1000,0,0) (0,1000,0) ", parts[1]);
             Assert.Equal(StringResources.GetString(28290), Get<Label>(form, "iProgLabel").Text);
             form.Close();
+        });
+    }
+
+    [Fact]
+    public void J3_ArrangedAttributesAreAddedRemovedAndKeptInTheHiddenBoxes()
+    {
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            ListBox catalogue = Get<ListBox>(form, "lBAttributes");
+            ListBox arranged = Get<ListBox>(form, "lLBArrangedAttributes");
+            Button add = Get<Button>(form, "btAdd");
+            string prefix = StringResources.GetString(27623);
+
+            catalogue.SelectedIndex = 3;
+            add.PerformClick();
+            catalogue.SelectedIndex = 7;
+            Answer(DialogResult.OK, dialog => ((UserDefinedDialog)dialog).SetText("tag"));
+            add.PerformClick();
+            Answer(DialogResult.Cancel, dialog => ((UserDefinedDialog)dialog).SetText("cancelled"));
+            add.PerformClick();
+            Answer(DialogResult.OK);
+            add.PerformClick();
+            Assert.Equal(new[] { Constants.ListBoxItems[3], prefix + "tag" }, arranged.Items.Cast<string>().Skip(7));
+            Assert.Equal(prefix + "tag", form.listBoxStrings.Last());
+            Assert.Equal("3" + frmMain.separator[0] + "7" + StringResources.GetString(27942) + "tag", Get<TextBox>(form, "attrTextBox1").Text);
+
+            arranged.SelectedIndex = 0;
+            Call(form, "lLBArrangedAttributes_SelectedIndexChanged", arranged, EventArgs.Empty);
+            Assert.False(Get<Button>(form, "btRemove").Enabled);
+            arranged.SelectedIndex = 7;
+            Call(form, "lLBArrangedAttributes_SelectedIndexChanged", arranged, EventArgs.Empty);
+            Get<Button>(form, "btRemove").PerformClick();
+            Assert.Equal(new[] { prefix + "tag" }, arranged.Items.Cast<string>().Skip(7));
+            Assert.Equal("7" + StringResources.GetString(27942) + "tag", Get<TextBox>(form, "attrTextBox1").Text);
+            form.Close();
+        });
+    }
+
+    [Fact]
+    public void J4_SettingsSavedUnderANameComeBackOnLoad()
+    {
+        string path = PartsWorkbook();
+        string name = "settings" + Guid.NewGuid().ToString("N");
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            Get<TextBox>(form, "textBox1").Text = path;
+            Get<ComboBox>(form, "iSheet").SelectedIndex = 1;
+            Get<TextBox>(form, "iStartRow").Text = "2";
+            Get<ListBox>(form, "lBAttributes").SelectedIndex = 3;
+            Call(form, "btAdd_Click", null, EventArgs.Empty);
+            SaveLoad saveLoad = Get<SaveLoad>(form, "saveLoad1");
+            saveLoad.SaveAsText = name;
+            saveLoad.Controls.OfType<Button>().Single(button => button.Text == "Save as").PerformClick();
+            form.Close();
+
+            form = OpenMainForm();
+            saveLoad = Get<SaveLoad>(form, "saveLoad1");
+            saveLoad.Controls.OfType<ComboBox>().Single().Text = name;
+            saveLoad.Controls.OfType<Button>().Single(button => button.Text == "Load").PerformClick();
+            PumpUntil(() => Get<ListBox>(form, "lLBArrangedAttributes").Items.Count == 8);
+            Assert.Equal(Constants.ListBoxItems[3], Get<ListBox>(form, "lLBArrangedAttributes").Items[7]);
+            Assert.Equal(path, Get<TextBox>(form, "textBox1").Text);
+            Assert.Equal("2", Get<TextBox>(form, "iStartRow").Text);
+            Assert.Equal(1, Get<ComboBox>(form, "iSheet").SelectedIndex);
+            form.Close();
+        });
+        File.Delete(name + "." + nameof(frmMain));
+    }
+
+    [Fact]
+    public void J6_CreatePressedAgainStopsWithoutACommit()
+    {
+        string path = PartsWorkbook();
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            Get<TextBox>(form, "textBox1").Text = path;
+            string output = Output(() =>
+            {
+                Get<Button>(form, "bCreate").PerformClick();
+                Get<Button>(form, "bCreate").PerformClick();
+                PumpUntil(() => !Get<Thread>(form, "workerThread").IsAlive);
+            });
+            Assert.Equal("", output);
+            Assert.False(form.Processing);
+            Assert.Equal(StringResources.GetString(28353), Get<Label>(form, "iProgLabel").Text);
+
+            Get<Button>(form, "btCancel").PerformClick();
+            Assert.True(form.IsDisposed);
+        });
+    }
+
+    [Fact]
+    public void J7_F1AndTheSettingsHelpOpenTheHelpAddress()
+    {
+        // Mono hands the address to the help viewer that MONO_HELP_VIEWER names: touch makes a file of it
+        string address = StringResources.GetString(28576);
+        Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", "touch");
+        File.Delete(address);
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            Call(form, "OnKeyDown", new KeyEventArgs(Keys.F1));
+            PumpUntil(() => File.Exists(address));
+            File.Delete(address);
+            Get<SaveLoad>(form, "saveLoad1").Controls.OfType<Button>().Single(button => button.Text == "Help").PerformClick();
+            PumpUntil(() => File.Exists(address));
+            form.Close();
+        });
+        File.Delete(address);
+    }
+
+    [Fact]
+    public void J8_TheHostsExitClosesTheWindow()
+    {
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            Delegate exit = (Delegate)typeof(Events).GetField("TeklaStructuresExit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.TSEvents);
+            new Thread(() => exit.DynamicInvoke()).Start();
+            PumpUntil(() => form.IsDisposed);
         });
     }
 }
