@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using CS_Parts_From_Excel__ML057_;
+using Tekla.Structures.Model;
 using Xunit;
 using static Harness;
 
@@ -25,6 +26,36 @@ public class FormRulesTests
             Func<bool> asked = Answer(DialogResult.OK);
             bool result = (bool)Call(form, "DataValidation", new clsDialogData { Path = path, StartRow = startRow, EndRow = endRow });
             Assert.Equal((valid, !valid), (result, asked()));
+            form.Close();
+        });
+    }
+
+    [Theory]
+    [InlineData(DialogResult.Yes, 1)]
+    [InlineData(DialogResult.No, 0)]
+    public void Create_AsksWhenRowsFailed_AndCommitsOnlyOnYes(DialogResult answer, int committed)
+    {
+        string[] h = Constants.HeaderTexts;
+        string path = WriteWorkbook(("parts", new[]
+        {
+            new[] { h[20], h[21], h[22], h[20], h[21], h[22] },
+            new[] { "0", "0", "0", "1000", "0", "0" },
+            new[] { "0", "0", "0" },
+        }));
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            Get<TextBox>(form, "textBox1").Text = path;
+            Func<bool> asked = Answer(answer);
+            string output = Output(() =>
+            {
+                Get<Button>(form, "bCreate").PerformClick();
+                PumpUntil(() => !form.Processing);
+            });
+            Assert.True(asked());
+            Assert.Equal(committed, output.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Length);
+            Assert.Equal(StringResources.GetString(committed == 1 ? 28290 : 28307), Get<Label>(form, "iProgLabel").Text);
+            Output(() => new Model().CommitChanges());
             form.Close();
         });
     }
