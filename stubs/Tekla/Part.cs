@@ -105,9 +105,16 @@ namespace Tekla.Structures.Model
         }
     }
 
-    public class PolyBeam : Part
+    // A part placed by its contour points, which the host builds from the points it needs
+    public abstract class ContourPart : Part
     {
         private readonly List<Point> contour = new List<Point>();
+        private readonly int pointsNeeded;
+
+        internal ContourPart(int pointsNeeded)
+        {
+            this.pointsNeeded = pointsNeeded;
+        }
 
         internal override List<Point> Points
         {
@@ -122,28 +129,21 @@ namespace Tekla.Structures.Model
 
         internal override bool IsBuildable()
         {
-            return contour.Count >= 2;
+            return contour.Count >= pointsNeeded;
         }
     }
 
-    public class ContourPlate : Part
+    public class PolyBeam : ContourPart
     {
-        private readonly List<Point> contour = new List<Point>();
-
-        internal override List<Point> Points
+        public PolyBeam() : base(2)
         {
-            get { return contour; }
         }
+    }
 
-        public bool AddContourPoint(ContourPoint point)
+    public class ContourPlate : ContourPart
+    {
+        public ContourPlate() : base(3)
         {
-            contour.Add(point);
-            return true;
-        }
-
-        internal override bool IsBuildable()
-        {
-            return contour.Count >= 3;
         }
     }
 
