@@ -35,7 +35,7 @@ namespace Tekla.Structures.Dialog
 
         public T GetAttributeValue<T>(string attributeName)
         {
-            Control control = structuresExtender.AttributeNames.FirstOrDefault(pair => pair.Value == attributeName).Key;
+            Control control = ControlNamed(attributeName);
             return control == null ? default(T) : GetAttributeValue<T>(control);
         }
 
@@ -46,11 +46,10 @@ namespace Tekla.Structures.Dialog
             if (box == null)
             {
                 control.Text = Convert.ToString(value, CultureInfo.InvariantCulture);
+                return;
             }
-            else if (Convert.ToInt32(value, CultureInfo.InvariantCulture) < box.Items.Count)
-            {
-                box.SelectedIndex = Convert.ToInt32(value, CultureInfo.InvariantCulture);
-            }
+            int index = Convert.ToInt32(value, CultureInfo.InvariantCulture);
+            if (index < box.Items.Count) box.SelectedIndex = index;
         }
 
         // Writes each attribute name with its control's value, one a line
@@ -70,9 +69,14 @@ namespace Tekla.Structures.Dialog
             foreach (string line in File.ReadAllLines(fileName))
             {
                 int split = line.IndexOf('=');
-                Control control = structuresExtender.AttributeNames.FirstOrDefault(pair => pair.Value == line.Substring(0, split)).Key;
+                Control control = ControlNamed(line.Substring(0, split));
                 if (control != null) SetAttributeValue(control, line.Substring(split + 1));
             }
+        }
+
+        private Control ControlNamed(string attributeName)
+        {
+            return structuresExtender.AttributeNames.FirstOrDefault(pair => pair.Value == attributeName).Key;
         }
 
         private static object ValueOf(Control control)
