@@ -183,6 +183,21 @@ public class JobTests
             Assert.False(form.Processing);
             Assert.Equal(StringResources.GetString(28353), Get<Label>(form, "iProgLabel").Text);
 
+            // Stopped and started again at once on a longer sheet: the stopped run ends without
+            // touching the new one, which creates and commits its own rows
+            string[] header = { H[20], H[21], H[22], H[20], H[21], H[22] };
+            string longer = WriteWorkbook(("beams", new[] { header }.Concat(Enumerable.Range(1, 40).Select(y => new[] { "0", y + "", "0", "1000", y + "", "0" })).ToArray()));
+            output = Output(() =>
+            {
+                Get<Button>(form, "bCreate").PerformClick();
+                Get<Button>(form, "bCreate").PerformClick();
+                Get<TextBox>(form, "textBox1").Text = longer;
+                Get<Button>(form, "bCreate").PerformClick();
+                PumpUntil(() => !form.Processing);
+            });
+            Assert.Equal(40, output.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Length);
+            Assert.Equal(StringResources.GetString(28290), Get<Label>(form, "iProgLabel").Text);
+
             Get<Button>(form, "btCancel").PerformClick();
             Assert.True(form.IsDisposed);
         });

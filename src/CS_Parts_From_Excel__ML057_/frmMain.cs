@@ -63,9 +63,13 @@ namespace CS_Parts_From_Excel__ML057_
 
     #region proporty
 
+    /// <summary>
+    /// On a worker thread it is true only for the current run's worker, so a stopped run's worker
+    /// ends even after a new run has started.
+    /// </summary>
     public bool Processing
     {
-      get { return processing; }
+      get { return processing && (Thread.CurrentThread == workerThread || !InvokeRequired); }
     }
 
     #endregion
@@ -336,8 +340,9 @@ namespace CS_Parts_From_Excel__ML057_
         dlog.StartImport();
       }
 
-      // A cancel during the import clears processing, and then the completion step is skipped.
-      if (!processing)
+      // A cancel during the import, or a newer run, clears Processing for this worker, and then the
+      // completion step is skipped.
+      if (!Processing)
         return;
 
       ThreadEndCallback onThreadEndDelegate = t.Item2;
