@@ -30,6 +30,20 @@ public class FormRulesTests
         });
     }
 
+    [Fact]
+    public void RowTextThatIsNoNumber_CountsAsAnEmptyRowBox()
+    {
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            Get<TextBox>(form, "iStartRow").Text = "two";
+            Get<TextBox>(form, "iEndRow").Text = "3";
+            clsDialogData data = (clsDialogData)Call(form, "GetAllUIData");
+            Assert.Equal((0, 3), (data.StartRow, data.EndRow));
+            form.Close();
+        });
+    }
+
     [Theory]
     [InlineData(DialogResult.Yes, 1)]
     [InlineData(DialogResult.No, 0)]

@@ -17,17 +17,17 @@ public class JobTests
 {
     private static readonly string[] H = Constants.HeaderTexts;
 
-    // A beam with two points and a plate by its three points on the second sheet; the first sheet
-    // holds a row that must not be read
+    // A beam with two points and a finish that isn't arranged, and a plate by its three points on
+    // the second sheet; the first sheet holds a row that must not be read
     private static string PartsWorkbook()
     {
-        string[] header = { H[15], H[16], H[17], H[20], H[21], H[22], H[20], H[21], H[22], H[20], H[21], H[22] };
+        string[] header = { H[15], H[16], H[17], H[20], H[21], H[22], H[20], H[21], H[22], H[20], H[21], H[22], H[6] };
         return WriteWorkbook(
             ("first", new[] { header, new[] { "BEAM", "", "", "0", "0", "0", "5", "0", "0" } }),
             ("second", new[]
             {
                 header,
-                new[] { "BEAM", "IPE200", "", "0", "0", "0", "1000", "0", "0" },
+                new[] { "BEAM", "IPE200", "", "0", "0", "0", "1000", "0", "0", "", "", "", "PAINT" },
                 new[] { "", "", "C30/37", "0", "0", "0", "1000", "0", "0", "0", "1000", "0" },
             }));
     }
@@ -92,6 +92,22 @@ public class JobTests
             Assert.Contains("profile=PL10 material=C30/37 ", parts[1]);
             Assert.Contains("points=(0,0,0) (1000,0,0) (0,1000,0) ", parts[1]);
             Assert.Equal(StringResources.GetString(28290), Get<Label>(form, "iProgLabel").Text);
+
+            // Created again after the finish was arranged and taken out again, it is still left out
+            Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Get<ListBox>(form, "lBAttributes").SelectedIndex = 6;
+            Get<Button>(form, "btAdd").PerformClick();
+            ListBox arranged = Get<ListBox>(form, "lLBArrangedAttributes");
+            arranged.SelectedIndex = 7;
+            Call(form, "lLBArrangedAttributes_SelectedIndexChanged", arranged, EventArgs.Empty);
+            Get<Button>(form, "btRemove").PerformClick();
+            output = Output(() =>
+            {
+                Get<Button>(form, "bCreate").PerformClick();
+                PumpUntil(() => !form.Processing);
+            });
+            Assert.Contains("finish= ", output);
+            Assert.DoesNotContain("PAINT", output);
             form.Close();
         });
     }

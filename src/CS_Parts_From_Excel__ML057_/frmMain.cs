@@ -143,13 +143,12 @@ namespace CS_Parts_From_Excel__ML057_
 
       result.Path = path;
       result.Sheet = this.iSheet.SelectedIndex == -1 ? 0 : this.iSheet.SelectedIndex;
-      // int.Parse throws on non-numeric text in the row boxes.
-      result.StartRow = string.IsNullOrEmpty(this.iStartRow.Text) ? 0 : int.Parse(this.iStartRow.Text);
-      result.EndRow = string.IsNullOrEmpty(this.iEndRow.Text) ? 0 : int.Parse(this.iEndRow.Text);
+      // Text that is no whole number counts as an empty row box, 0.
+      result.StartRow = int.TryParse(this.iStartRow.Text, out int startRow) ? startRow : 0;
+      result.EndRow = int.TryParse(this.iEndRow.Text, out int endRow) ? endRow : 0;
 
-      // HeadAttr refers to the same list as listBoxStrings, not a copy. The trailing header is
-      // therefore appended to the live list on every call.
-      result.HeadAttr = listBoxStrings;
+      // HeadAttr is a copy of listBoxStrings, so the trailing header is not added to the live list.
+      result.HeadAttr = new List<string>(listBoxStrings);
       result.HeadAttr.Add(Constants.HeaderTexts[15]);
       return result;
     }
