@@ -44,6 +44,21 @@ public class FormRulesTests
         });
     }
 
+    [Fact]
+    public void MakeStep_CountsFromTheStartOfEachNewProgressBar()
+    {
+        OnUiThread(() =>
+        {
+            frmMain form = OpenMainForm();
+            form.SetProgressBar(1);
+            form.MakeStep();
+            form.SetProgressBar(1);
+            form.MakeStep();
+            Assert.Equal(10000, form.GetProgressValue());
+            form.Close();
+        });
+    }
+
     [Theory]
     [InlineData(DialogResult.Yes, 1)]
     [InlineData(DialogResult.No, 0)]

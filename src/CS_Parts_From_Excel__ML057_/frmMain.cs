@@ -551,6 +551,7 @@ namespace CS_Parts_From_Excel__ML057_
 
     public void ClearProgressbar()
     {
+      this.progressPosition = 0;
       SetProgressMin(0);
     }
 
@@ -851,7 +852,7 @@ namespace CS_Parts_From_Excel__ML057_
           string[] split2 = split[i].Split(new char[] { StringResources.GetString(31155)[0] });
           int attrIndex = 0;
           string itemToSwap = "";
-          if (split[i].Length > 3)
+          if (split[i].Length > 2)
           {
             itemToSwap = split[i].Substring(2);
           }
@@ -859,9 +860,8 @@ namespace CS_Parts_From_Excel__ML057_
           if (res && attrIndex == 7)
           {
             UserDefinedDialog dialog = new UserDefinedDialog(this, localization);
-            // The stored text still includes the display prefix, so it is stripped before the name
-            // is shown for editing.
-            dialog.SetText(itemToSwap.Substring(StringResources.GetString(27623).Length));
+            // The stored token holds the name without the display prefix.
+            dialog.SetText(itemToSwap);
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
               if (dialog.GetText() != "")
