@@ -214,6 +214,24 @@ public class JobTests
             Assert.Equal(40, output.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Length);
             Assert.Equal(StringResources.GetString(28290), Get<Label>(form, "iProgLabel").Text);
 
+            // Stopped and started again after the old worker has read its rows and asked for its
+            // end step, tried until that step has not run yet: it is skipped and the new run still
+            // ends on its own
+            do Output(() =>
+            {
+                Get<Button>(form, "bCreate").PerformClick();
+                PumpUntil(() => Get<ExcelImporter>(form, "excelImporter").ImportSucceeded);
+            });
+            while (!form.Processing);
+            output = Output(() =>
+            {
+                Get<Button>(form, "bCreate").PerformClick();
+                Get<Button>(form, "bCreate").PerformClick();
+                PumpUntil(() => !form.Processing);
+            });
+            Assert.Equal(40, output.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Length);
+            Assert.Equal(StringResources.GetString(28290), Get<Label>(form, "iProgLabel").Text);
+
             Get<Button>(form, "btCancel").PerformClick();
             Assert.True(form.IsDisposed);
         });

@@ -348,8 +348,9 @@ namespace CS_Parts_From_Excel__ML057_
       if (onThreadEndDelegate != null)
       {
         // ThreadEnd touches controls and shows dialogs, so it has to run on the UI thread through
-        // the form's Invoke.
-        t.Item3.Invoke(onThreadEndDelegate);
+        // the form's Invoke. A run started before it gets there has its own importer, and then
+        // this run's ThreadEnd is skipped.
+        t.Item3.Invoke(new MethodInvoker(() => { if (dlog == excelImporter) onThreadEndDelegate(); }));
       }
     }
 
