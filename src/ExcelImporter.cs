@@ -53,19 +53,18 @@ class ExcelImporter
         bool na = true;
 
         #region set start and end excelrow value
-        int ilRow = 1; //excel starts on row 1
+        int ilRow = clsConstants.FIRST_EXCEL_ROW_NO; //excel starts on row 1
         // Zero means no start row was given, so reading begins at row 1.
         if (fDialogData.StartRow != 0)
             ilRow = fDialogData.StartRow;
 
         int ilEndRow = 0;
         //Excel last maxvalue is 1048576, but reading files over 64k rows take ages, so let's cut to 64k
-        int iMaxRow = 65536;
         // Zero means no end row was given, so the range runs to the 64k cap.
         if (fDialogData.EndRow != 0)            
             ilEndRow = fDialogData.EndRow;            
         else
-            ilEndRow = iMaxRow;
+            ilEndRow = clsConstants.END_EXCEL_ROW_NO;
         #endregion
 
         try
@@ -416,8 +415,8 @@ class ExcelImporter
         {
             try
             {
-                // Row scanning is capped at 65536, the same limit as iMaxRow.
-                while (rowCounter < 65536)
+                // Row scanning is capped at the same limit as an empty end row.
+                while (rowCounter < clsConstants.END_EXCEL_ROW_NO)
                 {
                     bool rowHasValues = false;
 
@@ -465,11 +464,11 @@ class ExcelImporter
 
             switch (index)
             {
-                case 20:
+                case clsConstants.POINT_X:
                     m += 1; break;
-                case 21:
+                case clsConstants.POINT_Y:
                     c1 += 1; break;
-                case 22:
+                case clsConstants.POINT_Z:
                     c2 += 1; break;
             }
         }

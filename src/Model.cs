@@ -290,32 +290,32 @@ internal class PartData
 
         switch (Constants.HeaderTexts.ToList().IndexOf(pString_Header.ToLower()))
         {
-            case 16: Profile = pString_Value; break;
-            case 19: Class = pString_Value; break;
-            case 17: Material = pString_Value; break;
-            case 18: Name = pString_Value; break;
+            case clsConstants.PROFILE_HEAD_STR: Profile = pString_Value; break;
+            case clsConstants.CLASS_HEAD_STR: Class = pString_Value; break;
+            case clsConstants.MATERIAL_HEAD_STR: Material = pString_Value; break;
+            case clsConstants.NAME_HEAD_STR: Name = pString_Value; break;
             // Convert.ToInt32 here reads with the current culture. The number is cast to the enum
             // without a range check.
-            case 9: Rotation = (Position.RotationEnum)Convert.ToInt32(pString_Value); break;
-            case 10: RotationOffset = m_Convert_String_To_double(pString_Value); break;
-            case 11: Plane = (Position.PlaneEnum)Convert.ToInt32(pString_Value); break;
-            case 12: PlaneOffset = m_Convert_String_To_double(pString_Value); break;
-            case 13: Depth = (Position.DepthEnum)Convert.ToInt32(pString_Value); break;
-            case 14: DepthOffset = m_Convert_String_To_double(pString_Value); break;
-            case 15: PartType = m_Get_Type_From_String(pString_Value); break;
-            case 20: CoordX = m_Convert_String_To_double(pString_Value); break;
-            case 21: CoordY = m_Convert_String_To_double(pString_Value); break;
-            case 22: CoordZ = m_Convert_String_To_double(pString_Value); break;
+            case clsConstants.ROTATION_HEAD_STR: Rotation = (Position.RotationEnum)Convert.ToInt32(pString_Value); break;
+            case clsConstants.ROTATION_OFFSET_HEAD_STR: RotationOffset = m_Convert_String_To_double(pString_Value); break;
+            case clsConstants.IN_PLANE_HEAD_STR: Plane = (Position.PlaneEnum)Convert.ToInt32(pString_Value); break;
+            case clsConstants.IN_PLANE_OFFSET_HEAD_STR: PlaneOffset = m_Convert_String_To_double(pString_Value); break;
+            case clsConstants.DEPTH_HEAD_STR: Depth = (Position.DepthEnum)Convert.ToInt32(pString_Value); break;
+            case clsConstants.DEPTH_OFFSET_HEAD_STR: DepthOffset = m_Convert_String_To_double(pString_Value); break;
+            case clsConstants.PART_TYPE: PartType = m_Get_Type_From_String(pString_Value); break;
+            case clsConstants.POINT_X: CoordX = m_Convert_String_To_double(pString_Value); break;
+            case clsConstants.POINT_Y: CoordY = m_Convert_String_To_double(pString_Value); break;
+            case clsConstants.POINT_Z: CoordZ = m_Convert_String_To_double(pString_Value); break;
             // Numbers and prefixes are only stored here. The part creators apply a start number
             // only when it is above zero and a prefix only when it is not empty.
-            case 2: PartNumberPrefix = pString_Value; break;
-            case 3: PartNumberStartNumber = m_Convert_String_To_Int(pString_Value); break;
-            case 0: AssemblyPrefix = pString_Value; break;
-            case 1: AssemblyStartNumber = m_Convert_String_To_Int(pString_Value); break;
-            case 4: CastUnitPrefix = pString_Value; break;
-            case 5: CastUnitStartNumber = m_Convert_String_To_Int(pString_Value); break;
-            case 6: Finish = pString_Value; break;
-            case 8: CastUnitType = m_Convert_String_To_Int(pString_Value); break;
+            case clsConstants.PART_POS_PREF_HEAD_STR: PartNumberPrefix = pString_Value; break;
+            case clsConstants.PART_POS_NUM_HEAD_STR: PartNumberStartNumber = m_Convert_String_To_Int(pString_Value); break;
+            case clsConstants.ASSM_POS_PREF_HEAD_STR: AssemblyPrefix = pString_Value; break;
+            case clsConstants.ASSM_POS_NUM_HEAD_STR: AssemblyStartNumber = m_Convert_String_To_Int(pString_Value); break;
+            case clsConstants.CAST_POS_PREF_HEAD_STR: CastUnitPrefix = pString_Value; break;
+            case clsConstants.CAST_POS_NUM_HEAD_STR: CastUnitStartNumber = m_Convert_String_To_Int(pString_Value); break;
+            case clsConstants.FINISH_HEAD_STR: Finish = pString_Value; break;
+            case clsConstants.CAST_UNIT_HEAD_STR: CastUnitType = m_Convert_String_To_Int(pString_Value); break;
             // Only the first three characters of the header are compared with the UDA marker, but
             // the full marker length is cut off to get the property name. A header shorter than
             // the marker throws in Substring.

@@ -99,7 +99,7 @@ public class FormRulesTests
             Call(form, "SetListBoxItems", arranged, "3" + Separator + "12");
 
             Assert.Equal(Constants.StaticListBoxItems.Concat(new[] { Constants.ListBoxItems[3], Constants.ListBoxItems[12] }), arranged.Items.Cast<string>());
-            Assert.Equal(Constants.HeaderTexts.Skip(16).Concat(new[] { Constants.HeaderTexts[3], Constants.HeaderTexts[12] }), form.listBoxStrings);
+            Assert.Equal(Constants.HeaderTexts.Skip(Constants.staticItemStartIndex).Concat(new[] { Constants.HeaderTexts[3], Constants.HeaderTexts[12] }), form.listBoxStrings);
             form.Close();
         });
     }

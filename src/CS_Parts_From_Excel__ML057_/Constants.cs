@@ -24,7 +24,7 @@ namespace CS_Parts_From_Excel__ML057_
         /// space after it does not match.
         /// </summary>
         public const string udaConst = "UDA ";
-        public const int m_UDA_i = 7;
+        public const int udaIndex = 7;
 
         /// <summary>
         /// This array is to get the property names from Excel
@@ -63,7 +63,7 @@ namespace CS_Parts_From_Excel__ML057_
         /// <summary>
         /// This array stores the indexes of the old tekla properties in the structure excel
         /// </summary>
-        public static int[] OldHeaderPosition = { 20, 21, 22 };
+        public static int[] OldHeaderPosition = { clsConstants.POINT_X, clsConstants.POINT_Y, clsConstants.POINT_Z };
 
         /// <summary>
         /// Report property of a part that tells whether it belongs to a cast unit, and the value

@@ -9,7 +9,7 @@ namespace CS_Parts_From_Excel__ML057_
     {
         #region Constants
 
-        //Output progress bar when ProgerssCount variable equals this value
+        //Progress bar units of one record
         public const int PROGRESS_CONST = 10000;
 
         //shows errors from 1 to this value at a time

@@ -149,7 +149,7 @@ namespace CS_Parts_From_Excel__ML057_
 
       // HeadAttr is a copy of listBoxStrings, so the trailing header is not added to the live list.
       result.HeadAttr = new List<string>(listBoxStrings);
-      result.HeadAttr.Add(Constants.HeaderTexts[15]);
+      result.HeadAttr.Add(Constants.HeaderTexts[clsConstants.PART_TYPE]);
       return result;
     }
 
@@ -295,10 +295,10 @@ namespace CS_Parts_From_Excel__ML057_
       str.Clear();
       if (errorList.Count > 0)
       {
-        if (errorList.Count > 5)
+        if (errorList.Count > clsConstants.SHOWERRORS_CONST)
         {
           str.AppendFormat(StringResources.GetString(28171), localization.GetText(StringResources.GetString(28166)), StringResources.GetString(28267), Environment.NewLine, Environment.NewLine);
-          for (int j = 0; j < 5; j++)
+          for (int j = 0; j < clsConstants.SHOWERRORS_CONST; j++)
           {
             str.Append(errorList[j]);
           }
@@ -306,7 +306,7 @@ namespace CS_Parts_From_Excel__ML057_
                           Environment.NewLine, 
                           localization.GetText(StringResources.GetString(28347)), 
                           1, 
-                          5, 
+                          clsConstants.SHOWERRORS_CONST, 
                           errorList.Count, 
                           localization.GetText(StringResources.GetString(28342)) );
         }
@@ -524,7 +524,7 @@ namespace CS_Parts_From_Excel__ML057_
     public void SetProgressBar(int count)
     {
       ClearProgressbar();
-      this.progressMaximum = (count * 10000) + 200;
+      this.progressMaximum = (count * clsConstants.PROGRESS_CONST) + 200;
       SetProgressMin(0);
       SetProgressMax(this.progressMaximum);
 
@@ -537,8 +537,8 @@ namespace CS_Parts_From_Excel__ML057_
     /// </summary>
     public void MakeStep()
     {
-      SetProgress(this.progressPosition + 10000);
-      this.progressPosition += 10000;
+      SetProgress(this.progressPosition + clsConstants.PROGRESS_CONST);
+      this.progressPosition += clsConstants.PROGRESS_CONST;
     }
 
     /// <summary>
@@ -547,7 +547,7 @@ namespace CS_Parts_From_Excel__ML057_
     /// </summary>
     public void MakeSubStep(int count)
     {
-      SetProgress(this.GetProgressValue() + (10000 / count));
+      SetProgress(this.GetProgressValue() + (clsConstants.PROGRESS_CONST / count));
     }
 
     public void ClearProgressbar()
@@ -689,7 +689,7 @@ namespace CS_Parts_From_Excel__ML057_
       for (int i = 0; i < Constants.StaticListBoxItems.Length; ++i)
       {
         int res = list.Items.Add(Constants.StaticListBoxItems[i]);
-        listBoxStrings.Add(Constants.HeaderTexts[16+i]);
+        listBoxStrings.Add(Constants.HeaderTexts[Constants.staticItemStartIndex + i]);
       }
 
       if (toLoad != null && toLoad != "")
@@ -716,7 +716,7 @@ namespace CS_Parts_From_Excel__ML057_
 
             if (int.TryParse(split_sub[0], out index))
             {
-              if (index == 7 && split_sub.Length > 1)
+              if (index == Constants.udaIndex && split_sub.Length > 1)
               {
                 itemToAdd = StringResources.GetString(27623) + split_sub[1];
               }
@@ -811,7 +811,7 @@ namespace CS_Parts_From_Excel__ML057_
 
       // Index 7 is the user-defined entry. It asks for a name instead of adding the catalogue
       // text, and nothing is added if the name is empty or the dialog is cancelled.
-      if (i != 7)
+      if (i != Constants.udaIndex)
       {
         list.Items.Add(Constants.ListBoxItems[index]);
         string toFile = index.ToString();
@@ -858,7 +858,7 @@ namespace CS_Parts_From_Excel__ML057_
             itemToSwap = split[i].Substring(2);
           }
           bool res = int.TryParse(split2[0], out attrIndex);
-          if (res && attrIndex == 7)
+          if (res && attrIndex == Constants.udaIndex)
           {
             UserDefinedDialog dialog = new UserDefinedDialog(this, localization);
             // The stored token holds the name without the display prefix.
