@@ -74,7 +74,7 @@ public class FormRulesTests
         OnUiThread(() =>
         {
             frmMain form = OpenMainForm();
-            Get<TextBox>(form, "textBox1").Text = path;
+            Get<TextBox>(form, "iAddData").Text = path;
             Func<bool> asked = Answer(answer);
             string output = Output(() =>
             {

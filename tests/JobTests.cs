@@ -54,16 +54,16 @@ public class JobTests
         {
             frmMain form = OpenMainForm();
             ComboBox sheets = Get<ComboBox>(form, "iSheet");
-            Get<TextBox>(form, "textBox1").Text = path;
+            Get<TextBox>(form, "iAddData").Text = path;
             Assert.Equal(new[] { "first", "second" }, sheets.Items.Cast<string>());
             Assert.True(sheets.Enabled && Get<TextBox>(form, "iStartRow").Enabled && Get<TextBox>(form, "iEndRow").Enabled);
 
-            Get<TextBox>(form, "textBox1").Text = Path.ChangeExtension(Path.GetTempFileName(), ".xlsx");
+            Get<TextBox>(form, "iAddData").Text = Path.ChangeExtension(Path.GetTempFileName(), ".xlsx");
             Assert.Empty(sheets.Items);
             Assert.False(sheets.Enabled);
 
             Func<bool> answered = Answer(DialogResult.OK);
-            Get<TextBox>(form, "textBox1").Text = Path.Combine(Path.GetDirectoryName(path), "missing" + StringResources.GetString(29842) + ".xlsx");
+            Get<TextBox>(form, "iAddData").Text = Path.Combine(Path.GetDirectoryName(path), "missing" + StringResources.GetString(29842) + ".xlsx");
             Assert.True(answered());
             form.Close();
         });
@@ -76,7 +76,7 @@ public class JobTests
         OnUiThread(() =>
         {
             frmMain form = OpenMainForm();
-            Get<TextBox>(form, "textBox1").Text = path;
+            Get<TextBox>(form, "iAddData").Text = path;
             Get<ComboBox>(form, "iSheet").SelectedIndex = 1;
             string output = Output(() =>
             {
@@ -157,7 +157,7 @@ public class JobTests
         OnUiThread(() =>
         {
             frmMain form = OpenMainForm();
-            Get<TextBox>(form, "textBox1").Text = path;
+            Get<TextBox>(form, "iAddData").Text = path;
             Get<ComboBox>(form, "iSheet").SelectedIndex = 1;
             Get<TextBox>(form, "iStartRow").Text = "2";
             Get<ListBox>(form, "lBAttributes").SelectedIndex = 3;
@@ -173,7 +173,7 @@ public class JobTests
             saveLoad.Controls.OfType<Button>().Single(button => button.Text == "Load").PerformClick();
             PumpUntil(() => Get<ListBox>(form, "lLBArrangedAttributes").Items.Count == 8);
             Assert.Equal(Constants.ListBoxItems[3], Get<ListBox>(form, "lLBArrangedAttributes").Items[7]);
-            Assert.Equal(path, Get<TextBox>(form, "textBox1").Text);
+            Assert.Equal(path, Get<TextBox>(form, "iAddData").Text);
             Assert.Equal("2", Get<TextBox>(form, "iStartRow").Text);
             Assert.Equal(1, Get<ComboBox>(form, "iSheet").SelectedIndex);
             form.Close();
@@ -188,7 +188,7 @@ public class JobTests
         OnUiThread(() =>
         {
             frmMain form = OpenMainForm();
-            Get<TextBox>(form, "textBox1").Text = path;
+            Get<TextBox>(form, "iAddData").Text = path;
             string output = Output(() =>
             {
                 Get<Button>(form, "bCreate").PerformClick();
@@ -207,7 +207,7 @@ public class JobTests
             {
                 Get<Button>(form, "bCreate").PerformClick();
                 Get<Button>(form, "bCreate").PerformClick();
-                Get<TextBox>(form, "textBox1").Text = longer;
+                Get<TextBox>(form, "iAddData").Text = longer;
                 Get<Button>(form, "bCreate").PerformClick();
                 PumpUntil(() => !form.Processing);
             });

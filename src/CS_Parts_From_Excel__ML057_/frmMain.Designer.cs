@@ -20,12 +20,12 @@ namespace CS_Parts_From_Excel__ML057_
             this.iEndRow = new System.Windows.Forms.TextBox();
             this.iStartRow = new System.Windows.Forms.TextBox();
             this.iSheet = new System.Windows.Forms.ComboBox();
-            this.iCoordinats = new System.Windows.Forms.Label();
+            this.lEndRow = new System.Windows.Forms.Label();
             this.lRow = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.AddCoord = new System.Windows.Forms.Button();
+            this.btAddData = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.iAddData = new System.Windows.Forms.TextBox();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.attrTextBox7 = new System.Windows.Forms.TextBox();
             this.attrTextBox6 = new System.Windows.Forms.TextBox();
@@ -120,12 +120,12 @@ namespace CS_Parts_From_Excel__ML057_
             this.gBGeneral.Controls.Add(this.iEndRow);
             this.gBGeneral.Controls.Add(this.iStartRow);
             this.gBGeneral.Controls.Add(this.iSheet);
-            this.gBGeneral.Controls.Add(this.iCoordinats);
+            this.gBGeneral.Controls.Add(this.lEndRow);
             this.gBGeneral.Controls.Add(this.lRow);
             this.gBGeneral.Controls.Add(this.label2);
-            this.gBGeneral.Controls.Add(this.AddCoord);
+            this.gBGeneral.Controls.Add(this.btAddData);
             this.gBGeneral.Controls.Add(this.label1);
-            this.gBGeneral.Controls.Add(this.textBox1);
+            this.gBGeneral.Controls.Add(this.iAddData);
             this.gBGeneral.Location = new System.Drawing.Point(8, 6);
             this.gBGeneral.Name = StringResources.GetString(27923);
             this.gBGeneral.Size = new System.Drawing.Size(427, 184);
@@ -165,17 +165,17 @@ namespace CS_Parts_From_Excel__ML057_
             this.iSheet.Size = new System.Drawing.Size(184, 21);
             this.iSheet.TabIndex = 6;
             // 
-            // iCoordinats
+            // lEndRow
             // 
-            this.structuresExtender.SetAttributeName(this.iCoordinats, null);
-            this.structuresExtender.SetAttributeTypeName(this.iCoordinats, null);
-            this.iCoordinats.AutoSize = true;
-            this.structuresExtender.SetBindPropertyName(this.iCoordinats, null);
-            this.iCoordinats.Location = new System.Drawing.Point(6, 139);
-            this.iCoordinats.Name = StringResources.GetString(28093);
-            this.iCoordinats.Size = new System.Drawing.Size(71, 13);
-            this.iCoordinats.TabIndex = 5;
-            this.iCoordinats.Text = StringResources.GetString(28043);
+            this.structuresExtender.SetAttributeName(this.lEndRow, null);
+            this.structuresExtender.SetAttributeTypeName(this.lEndRow, null);
+            this.lEndRow.AutoSize = true;
+            this.structuresExtender.SetBindPropertyName(this.lEndRow, null);
+            this.lEndRow.Location = new System.Drawing.Point(6, 139);
+            this.lEndRow.Name = StringResources.GetString(28093);
+            this.lEndRow.Size = new System.Drawing.Size(71, 13);
+            this.lEndRow.TabIndex = 5;
+            this.lEndRow.Text = StringResources.GetString(28043);
             // 
             // lRow
             // 
@@ -201,18 +201,18 @@ namespace CS_Parts_From_Excel__ML057_
             this.label2.TabIndex = 3;
             this.label2.Text = StringResources.GetString(28154);
             // 
-            // AddCoord
+            // btAddData
             // 
-            this.structuresExtender.SetAttributeName(this.AddCoord, null);
-            this.structuresExtender.SetAttributeTypeName(this.AddCoord, null);
-            this.structuresExtender.SetBindPropertyName(this.AddCoord, null);
-            this.AddCoord.Location = new System.Drawing.Point(393, 44);
-            this.AddCoord.Name = StringResources.GetString(28151);
-            this.AddCoord.Size = new System.Drawing.Size(28, 23);
-            this.AddCoord.TabIndex = 2;
-            this.AddCoord.Text = StringResources.GetString(30082);
-            this.AddCoord.UseVisualStyleBackColor = true;
-            this.AddCoord.Click += new System.EventHandler(this.btAddData_Click);
+            this.structuresExtender.SetAttributeName(this.btAddData, null);
+            this.structuresExtender.SetAttributeTypeName(this.btAddData, null);
+            this.structuresExtender.SetBindPropertyName(this.btAddData, null);
+            this.btAddData.Location = new System.Drawing.Point(393, 44);
+            this.btAddData.Name = StringResources.GetString(28151);
+            this.btAddData.Size = new System.Drawing.Size(28, 23);
+            this.btAddData.TabIndex = 2;
+            this.btAddData.Text = StringResources.GetString(30082);
+            this.btAddData.UseVisualStyleBackColor = true;
+            this.btAddData.Click += new System.EventHandler(this.btAddData_Click);
             // 
             // label1
             // 
@@ -226,16 +226,16 @@ namespace CS_Parts_From_Excel__ML057_
             this.label1.TabIndex = 1;
             this.label1.Text = StringResources.GetString(28103);
             // 
-            // textBox1
+            // iAddData
             // 
-            this.structuresExtender.SetAttributeName(this.textBox1, StringResources.GetString(28125));
-            this.structuresExtender.SetAttributeTypeName(this.textBox1, StringResources.GetString(28116));
-            this.structuresExtender.SetBindPropertyName(this.textBox1, StringResources.GetString(31328));
-            this.textBox1.Location = new System.Drawing.Point(9, 46);
-            this.textBox1.Name = StringResources.GetString(27693);
-            this.textBox1.Size = new System.Drawing.Size(378, 20);
-            this.textBox1.TabIndex = 0;
-            this.textBox1.TextChanged += new System.EventHandler(this.iAddData_TextChanged);
+            this.structuresExtender.SetAttributeName(this.iAddData, StringResources.GetString(28125));
+            this.structuresExtender.SetAttributeTypeName(this.iAddData, StringResources.GetString(28116));
+            this.structuresExtender.SetBindPropertyName(this.iAddData, StringResources.GetString(31328));
+            this.iAddData.Location = new System.Drawing.Point(9, 46);
+            this.iAddData.Name = StringResources.GetString(27693);
+            this.iAddData.Size = new System.Drawing.Size(378, 20);
+            this.iAddData.TabIndex = 0;
+            this.iAddData.TextChanged += new System.EventHandler(this.iAddData_TextChanged);
             // 
             // tabPage2
             // 
@@ -620,12 +620,12 @@ namespace CS_Parts_From_Excel__ML057_
         private System.Windows.Forms.TextBox iEndRow;
         private System.Windows.Forms.TextBox iStartRow;
         private System.Windows.Forms.ComboBox iSheet;
-        private System.Windows.Forms.Label iCoordinats;
+        private System.Windows.Forms.Label lEndRow;
         private System.Windows.Forms.Label lRow;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button AddCoord;
+        private System.Windows.Forms.Button btAddData;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox iAddData;
         private System.Windows.Forms.HelpProvider helpProvider;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.TabPage tabPage2;

@@ -61,7 +61,7 @@ namespace CS_Parts_From_Excel__ML057_
     public CloseDialog closeDialogDelegate;
     #endregion
 
-    #region proporty
+    #region property
 
     /// <summary>
     /// On a worker thread it is true only for the current run's worker, so a stopped run's worker
@@ -137,8 +137,8 @@ namespace CS_Parts_From_Excel__ML057_
     {
       clsDialogData result = new clsDialogData();
 
-      System.IO.FileInfo file = GetFile(this.textBox1.Text);
-      string path = this.textBox1.Text;
+      System.IO.FileInfo file = GetFile(this.iAddData.Text);
+      string path = this.iAddData.Text;
       if (file != null && file.Exists) path = file.FullName;
 
       result.Path = path;
@@ -153,7 +153,7 @@ namespace CS_Parts_From_Excel__ML057_
       return result;
     }
 
-    private void ChangeDataSeourse(string path)
+    private void ChangeDataSource(string path)
     {
       if (string.IsNullOrEmpty(path))
         return;
@@ -332,11 +332,11 @@ namespace CS_Parts_From_Excel__ML057_
     public void Start(object obj)
     {
       var t = obj as Tuple<ExcelImporter, frmMain.ThreadEndCallback, frmMain>;
-      var dlog = t.Item1;
+      var importer = t.Item1;
 
-      if (dlog != null)
+      if (importer != null)
       {
-        dlog.StartImport();
+        importer.StartImport();
       }
 
       // A cancel during the import, or a newer run, clears Processing for this worker, and then the
@@ -350,7 +350,7 @@ namespace CS_Parts_From_Excel__ML057_
         // ThreadEnd touches controls and shows dialogs, so it has to run on the UI thread through
         // the form's Invoke. A run started before it gets there has its own importer, and then
         // this run's ThreadEnd is skipped.
-        t.Item3.Invoke(new MethodInvoker(() => { if (dlog == excelImporter) onThreadEndDelegate(); }));
+        t.Item3.Invoke(new MethodInvoker(() => { if (importer == excelImporter) onThreadEndDelegate(); }));
       }
     }
 
@@ -363,11 +363,11 @@ namespace CS_Parts_From_Excel__ML057_
     {
       if (processing)
       {
-        bool flag;
+        bool committed;
         if (excelImporter.ImportSucceeded)
         {
-          PartImporter thread = new PartImporter(excelImporter.ImportedRecords, this, localization);
-          thread.ModifyParts();
+          PartImporter partImporter = new PartImporter(excelImporter.ImportedRecords, this, localization);
+          partImporter.ModifyParts();
 
           // Part modification can be cancelled while it runs. In that case nothing is committed
           // and the progress bar is reset.
@@ -380,19 +380,19 @@ namespace CS_Parts_From_Excel__ML057_
           if (DisplayErrors() == DialogResult.Yes)
           {
             TSModel.CommitChanges();
-            flag = true;
+            committed = true;
           }
           else
           {
-            flag = false;
+            committed = false;
           }
         }
         else
         {
-          flag = false;
+          committed = false;
         }
 
-        if (flag)
+        if (committed)
         {
           this.iProgLabel.Text = localization.GetText(StringResources.GetString(28290));
         }
@@ -642,8 +642,8 @@ namespace CS_Parts_From_Excel__ML057_
       DialogResult dr = this.openFileDialog1.ShowDialog();
       if (dr == DialogResult.OK)
       {
-        this.textBox1.Text = this.openFileDialog1.FileName;
-        this.textBox1.Select();
+        this.iAddData.Text = this.openFileDialog1.FileName;
+        this.iAddData.Select();
       }
     }
 
@@ -653,9 +653,9 @@ namespace CS_Parts_From_Excel__ML057_
     /// </summary>
     private void iAddData_TextChanged(object sender, EventArgs e)
     {
-      if (this.textBox1.Text.Contains(StringResources.GetString(29842)) || this.textBox1.Text.Contains(StringResources.GetString(28372)))
+      if (this.iAddData.Text.Contains(StringResources.GetString(29842)) || this.iAddData.Text.Contains(StringResources.GetString(28372)))
       {
-        ChangeDataSeourse(this.textBox1.Text);
+        ChangeDataSource(this.iAddData.Text);
       }
       else
       {
@@ -1002,11 +1002,11 @@ namespace CS_Parts_From_Excel__ML057_
     {
       this.timer1.Stop();
 
-      int temp = GetAttributeValue<int>( this.iSheet );
+      int sheetIndex = GetAttributeValue<int>( this.iSheet );
       int count = this.iSheet.Items.Count;
       for (int i = 0; i < count; ++i)
       {
-        if (i == temp)
+        if (i == sheetIndex)
         {
           // The sheet index is restored only when it falls inside the current sheet list. An
           // out-of-range stored value leaves the current selection unchanged.
