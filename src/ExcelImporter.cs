@@ -50,13 +50,13 @@ class ExcelImporter
     /// </summary>
     private bool GetBitsFromExcel()
     {
-        bool na = true;
+        bool llSucceeded = true;
 
         #region set start and end excelrow value
-        int ilRow = clsConstants.FIRST_EXCEL_ROW_NO; //excel starts on row 1
+        int ilStartRow = clsConstants.FIRST_EXCEL_ROW_NO; //excel starts on row 1
         // Zero means no start row was given, so reading begins at row 1.
         if (fDialogData.StartRow != 0)
-            ilRow = fDialogData.StartRow;
+            ilStartRow = fDialogData.StartRow;
 
         int ilEndRow = 0;
         //Excel last maxvalue is 1048576, but reading files over 64k rows take ages, so let's cut to 64k
@@ -131,7 +131,7 @@ class ExcelImporter
 
                         if (xlWorksheet != null)
                         {
-                            int loop2 = 1;
+                            int ilRowNo = 1;
 
                             bool stop = false;
 
@@ -148,7 +148,7 @@ class ExcelImporter
                                     List<string> ilInputData = new List<string>();
                                     
 
-                                    int mpcCounter = 0;
+                                    int ilColumnIndex = 0;
                                     // Only the columns counted in the header row are read, so
                                     // cells to the right of the first empty header are ignored.
                                     for (int loop = 1; loop <= ilColumns; loop++)
@@ -158,42 +158,42 @@ class ExcelImporter
 
                                         // Text gives the cell as it is shown in Excel, formatting
                                         // included, not the underlying value.
-                                        xlRange = (Microsoft.Office.Interop.Excel.Range)xlWorksheet.Cells[loop2, loop];
+                                        xlRange = (Microsoft.Office.Interop.Excel.Range)xlWorksheet.Cells[ilRowNo, loop];
                                         ilInputData.Add(xlRange.Text.ToString());
                                     }
 
-                                    mpcCounter = 0;
+                                    ilColumnIndex = 0;
 
                                     // Row 1 is always read as the header, whatever the start row
                                     // is. The header must be mapped before any data row, because
                                     // CreateBit indexes HeaderList by column.
-                                    if (loop2 == 1)
+                                    if (ilRowNo == 1)
                                     {
                                         ilStatus = gethead(ilInputData);
 
                                         //Header check error
                                         if (!ilStatus)
                                         {
-                                            na = false;
+                                            llSucceeded = false;
                                             break;
                                         }
 
                                         //Excel check
                                         if (!checkExcelOK())
                                         {
-                                            na = false;
+                                            llSucceeded = false;
 
                                             string lcMsg = csLoc.GetText("ms_ExcelOk");
                                             fFrmMain.ShowMessageBox(lcMsg, clsEnums.EMessageCaption.Error, MessageBoxButtons.OK);
                                             break;
                                         }
                                     }
-                                    else if (loop2 >= ilRow)
+                                    else if (ilRowNo >= ilStartRow)
                                     {
                                         // Passing the end row sets ilStatus to false, which stops
                                         // the loop after this row.
-                                        if (loop2 <= ilEndRow)
-                                            ilStatus = CreateBit(ilInputData, ref loop2, ref mpcCounter);
+                                        if (ilRowNo <= ilEndRow)
+                                            ilStatus = CreateBit(ilInputData, ref ilRowNo, ref ilColumnIndex);
                                         else
                                             ilStatus = false;
                                         // Progress moves once for each row in range, so the bar
@@ -201,7 +201,7 @@ class ExcelImporter
                                         if (fFrmMain.Processing) fFrmMain.MakeSubStep(totalRows);
                                     }
 
-                                    loop2 = loop2 + 1;
+                                    ilRowNo = ilRowNo + 1;
                                     if (!ilStatus) break;
                                 }
                             }
@@ -222,7 +222,7 @@ class ExcelImporter
                 {
                     string lcMsg = csLoc.GetText("ms_TableFormatError"); //Taulukon muotoilussa ongelmia.
                     fFrmMain.ShowMessageBox(lcMsg, clsEnums.EMessageCaption.Error, MessageBoxButtons.OK);
-                    na = false;
+                    llSucceeded = false;
                 }
             }
         }
@@ -230,9 +230,9 @@ class ExcelImporter
         {
             string lcMsg = csLoc.GetText("ms_TableFormatError"); //Taulukon muotoilussa ongelmia.
             fFrmMain.ShowMessageBox(lcMsg, clsEnums.EMessageCaption.Error, MessageBoxButtons.OK);
-            na = false;
+            llSucceeded = false;
         }
-        return na;
+        return llSucceeded;
     }
 
     private bool gethead(List<string> aRowData)
@@ -290,7 +290,7 @@ class ExcelImporter
         return true;
     }
 
-    private bool CreateBit(List<string> aPointData, ref int loop2, ref int mpcCounter)
+    private bool CreateBit(List<string> aPointData, ref int aRowNo, ref int aColumnIndex)
     {
         #region check if line is empty
 
@@ -327,23 +327,23 @@ class ExcelImporter
             // mapped headers would throw here, outside the try. Each row has ilColumns cells, and
             // gethead stops at the first empty header, so the counts match only while both stop at
             // the same blank cell.
-            if (fDialogData.HeadAttr.Contains(HeaderList[mpcCounter]))
+            if (fDialogData.HeadAttr.Contains(HeaderList[aColumnIndex]))
             {
                 try
                 {
                     // Checked inside the try, so an out-of-range column is reported through the
                     // error list rather than ending the row loop.
-                    if (mpcCounter < this.HeaderList.Count)
+                    if (aColumnIndex < this.HeaderList.Count)
                     {
-                        lnBit.AssignField(HeaderList[mpcCounter], lcColumnValue);
+                        lnBit.AssignField(HeaderList[aColumnIndex], lcColumnValue);
                     }
                 }
                 catch (Exception e)
                 {
                     const string divider = " = ";
                     // Row and column are reported 1-based to match what the user sees in Excel.
-                    // mpcCounter is 0-based, hence the + 1.
-                    string lcMsg = csLoc.GetText("ms_TableFormatError") + "\r\n" + csLoc.GetText("ms_TableRow") + divider + loop2.ToString() + "\r\n" + csLoc.GetText("ms_TableColumn") + divider + (mpcCounter + 1).ToString() + "\r\n"; //Taulukon muotoilussa ongelmia.
+                    // aColumnIndex is 0-based, hence the + 1.
+                    string lcMsg = csLoc.GetText("ms_TableFormatError") + "\r\n" + csLoc.GetText("ms_TableRow") + divider + aRowNo.ToString() + "\r\n" + csLoc.GetText("ms_TableColumn") + divider + (aColumnIndex + 1).ToString() + "\r\n"; //Taulukon muotoilussa ongelmia.
                     fFrmMain.SaveToErrorList(lcMsg);
                     llIsParsed = false;
                     // One unreadable cell drops the whole row: llIsParsed stays false and the row
@@ -353,7 +353,7 @@ class ExcelImporter
                 }
             }
 
-            mpcCounter = mpcCounter + 1;
+            aColumnIndex = aColumnIndex + 1;
         }
         #endregion
 
