@@ -463,10 +463,10 @@ internal class PartImporter(List<PartData> pListBeamData, CS_Parts_From_Excel__M
             }
         }
         //Set Cast Unit
-        string sIsCastString = "";
+        string xIsCastString = "";
         // The cast-unit settings are applied only when the inserted part reports itself as a cast
         // unit.
-        if (xBeam.GetReportProperty(Constants.CONST_CAST_UNIT_REPORT_PROPERTY, ref sIsCastString) && sIsCastString.ToUpper() == Constants.CONST_TRUE_String)
+        if (xBeam.GetReportProperty(Constants.CONST_CAST_UNIT_REPORT_PROPERTY, ref xIsCastString) && xIsCastString.ToUpper() == Constants.CONST_TRUE_String)
         {
             // For cast-unit parts, the cast-unit prefix and start number overwrite the part
             // numbering set before Insert.
@@ -574,7 +574,7 @@ internal class PartImporter(List<PartData> pListBeamData, CS_Parts_From_Excel__M
     /// </summary>
     private ContourPlate m_Plate(PartData pBeamData)
     {
-        ContourPlate xBeam = new ContourPlate
+        ContourPlate xPlate = new ContourPlate
         {
             Profile =
             {
@@ -597,13 +597,13 @@ internal class PartImporter(List<PartData> pListBeamData, CS_Parts_From_Excel__M
             Class = pBeamData.Class
         };
 
-        foreach (Point pPoint in pBeamData.Points) { xBeam.AddContourPoint(new ContourPoint(pPoint, null)); }
-        if (pBeamData.PartNumberPrefix != string.Empty) xBeam.PartNumber.Prefix = pBeamData.PartNumberPrefix;
-        if (pBeamData.PartNumberStartNumber > 0) xBeam.PartNumber.StartNumber = pBeamData.PartNumberStartNumber;
-        if (pBeamData.AssemblyPrefix != string.Empty) xBeam.AssemblyNumber.Prefix = pBeamData.AssemblyPrefix;
-        if (pBeamData.AssemblyStartNumber > 0) xBeam.AssemblyNumber.StartNumber = pBeamData.AssemblyStartNumber;
-        if (pBeamData.Finish != string.Empty) xBeam.Finish = pBeamData.Finish;
-        xBeam.Insert();
+        foreach (Point pPoint in pBeamData.Points) { xPlate.AddContourPoint(new ContourPoint(pPoint, null)); }
+        if (pBeamData.PartNumberPrefix != string.Empty) xPlate.PartNumber.Prefix = pBeamData.PartNumberPrefix;
+        if (pBeamData.PartNumberStartNumber > 0) xPlate.PartNumber.StartNumber = pBeamData.PartNumberStartNumber;
+        if (pBeamData.AssemblyPrefix != string.Empty) xPlate.AssemblyNumber.Prefix = pBeamData.AssemblyPrefix;
+        if (pBeamData.AssemblyStartNumber > 0) xPlate.AssemblyNumber.StartNumber = pBeamData.AssemblyStartNumber;
+        if (pBeamData.Finish != string.Empty) xPlate.Finish = pBeamData.Finish;
+        xPlate.Insert();
         for (int i = 0; i < pBeamData.UserPropertyNames.Count; i++)
         {
             if (pBeamData.UserPropertyValues[i] != string.Empty)
@@ -611,38 +611,38 @@ internal class PartImporter(List<PartData> pListBeamData, CS_Parts_From_Excel__M
                 //Check if it is int, double or String
                 if (int.TryParse(pBeamData.UserPropertyValues[i].Replace(',', '.'), out int xValue))
                 {
-                    xBeam.SetUserProperty(pBeamData.UserPropertyNames[i], xValue);
+                    xPlate.SetUserProperty(pBeamData.UserPropertyNames[i], xValue);
                 }
                 else if (double.TryParse(pBeamData.UserPropertyValues[i].Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out double xValueDouble))
                 {
-                    xBeam.SetUserProperty(pBeamData.UserPropertyNames[i], xValueDouble);
+                    xPlate.SetUserProperty(pBeamData.UserPropertyNames[i], xValueDouble);
                 }
                 else
                 {
-                    xBeam.SetUserProperty(pBeamData.UserPropertyNames[i], pBeamData.UserPropertyValues[i]);
+                    xPlate.SetUserProperty(pBeamData.UserPropertyNames[i], pBeamData.UserPropertyValues[i]);
                 }
             }
         }
         //Set Cast Unit
         string xIsCastString = "";
-        if (xBeam.GetReportProperty(Constants.CONST_CAST_UNIT_REPORT_PROPERTY, ref xIsCastString) && xIsCastString.ToUpper() == Constants.CONST_TRUE_String)
+        if (xPlate.GetReportProperty(Constants.CONST_CAST_UNIT_REPORT_PROPERTY, ref xIsCastString) && xIsCastString.ToUpper() == Constants.CONST_TRUE_String)
         {
-            if (pBeamData.CastUnitPrefix != string.Empty) xBeam.PartNumber.Prefix = pBeamData.CastUnitPrefix;
-            if (pBeamData.CastUnitStartNumber > 0) xBeam.PartNumber.StartNumber = pBeamData.CastUnitStartNumber;
+            if (pBeamData.CastUnitPrefix != string.Empty) xPlate.PartNumber.Prefix = pBeamData.CastUnitPrefix;
+            if (pBeamData.CastUnitStartNumber > 0) xPlate.PartNumber.StartNumber = pBeamData.CastUnitStartNumber;
             switch (pBeamData.CastUnitType)
             {
                 case -1:
                     //Dont change
                     break;
                 case 0:
-                    xBeam.CastUnitType = Part.CastUnitTypeEnum.PRECAST;
+                    xPlate.CastUnitType = Part.CastUnitTypeEnum.PRECAST;
                     break;
                 case 1:
-                    xBeam.CastUnitType = Part.CastUnitTypeEnum.CAST_IN_PLACE;
+                    xPlate.CastUnitType = Part.CastUnitTypeEnum.CAST_IN_PLACE;
                     break;
             }
         }
-        return xBeam;
+        return xPlate;
     }
 
     /// <summary>
@@ -688,9 +688,9 @@ internal class PartImporter(List<PartData> pListBeamData, CS_Parts_From_Excel__M
                         break;
                     case clsEnums.EPartType.ContourPlate:
                         {
-                            ContourPlate xBeam = m_Plate(xBeamData);
-                            xBeam.Modify();
-                            if (xBeam.Identifier.ID == 0) { throw new Exception(m_Localization.GetText(Constants.CONST_ERROR_CODE_01)); } //ERROR
+                            ContourPlate xPlate = m_Plate(xBeamData);
+                            xPlate.Modify();
+                            if (xPlate.Identifier.ID == 0) { throw new Exception(m_Localization.GetText(Constants.CONST_ERROR_CODE_01)); } //ERROR
                         }
                         break;
                 }
