@@ -11,7 +11,7 @@ using Xunit;
 using static Harness;
 
 /// <summary>
-/// One test a job, run on the window as the program opens it.
+/// What a user does with the window, run on it as the program opens it.
 /// </summary>
 public class JobTests
 {
@@ -33,7 +33,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_StartOpensTheWindowOnTheOpenModel()
+    public void StartOpensTheWindowOnTheOpenModel()
     {
         OnUiThread(() =>
         {
@@ -47,7 +47,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_PathBoxListsTheSheetsOfAWorkbookWithAMarker()
+    public void PathBoxListsTheSheetsOfAWorkbookWithAMarker()
     {
         string path = PartsWorkbook();
         OnUiThread(() =>
@@ -70,7 +70,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_CreateImportsTheChosenSheetAndCommits()
+    public void CreateImportsTheChosenSheetAndCommits()
     {
         string path = PartsWorkbook();
         OnUiThread(() =>
@@ -113,7 +113,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_ArrangedAttributesAreAddedRemovedAndKeptInTheHiddenBoxes()
+    public void ArrangedAttributesAreAddedRemovedAndKeptInTheHiddenBoxes()
     {
         OnUiThread(() =>
         {
@@ -150,7 +150,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_SettingsSavedUnderANameComeBackOnLoad()
+    public void SettingsSavedUnderANameComeBackOnLoad()
     {
         string path = PartsWorkbook();
         string name = "settings" + Guid.NewGuid().ToString("N");
@@ -182,7 +182,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_CreatePressedAgainStopsWithoutACommit()
+    public void CreatePressedAgainStopsWithoutACommit()
     {
         string path = PartsWorkbook();
         OnUiThread(() =>
@@ -238,7 +238,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_F1AndTheSettingsHelpOpenTheHelpAddress()
+    public void F1AndTheSettingsHelpOpenTheHelpAddress()
     {
         // Mono hands the address to the help viewer that MONO_HELP_VIEWER names: touch makes a file of it
         string address = StringResources.GetString(28576);
@@ -258,7 +258,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_TheHostsExitClosesTheWindow()
+    public void TheHostsExitClosesTheWindow()
     {
         OnUiThread(() =>
         {
