@@ -218,7 +218,7 @@ class ExcelImporter
                         }
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     string lcMsg = csLoc.GetText("ms_TableFormatError"); //Taulukon muotoilussa ongelmia.
                     fFrmMain.ShowMessageBox(lcMsg, clsEnums.EMessageCaption.Error, MessageBoxButtons.OK);
@@ -226,7 +226,7 @@ class ExcelImporter
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception)
         {
             string lcMsg = csLoc.GetText("ms_TableFormatError"); //Taulukon muotoilussa ongelmia.
             fFrmMain.ShowMessageBox(lcMsg, clsEnums.EMessageCaption.Error, MessageBoxButtons.OK);
@@ -237,10 +237,8 @@ class ExcelImporter
 
     private bool gethead(List<string> aRowData)
     {
-        foreach (string ilX in aRowData)
+        foreach (string lcHead in aRowData)
         {
-            string lcHead = ilX.ToString();
-
             // Header mapping stops at the first empty cell. This matches loopColumns, which gives
             // the column count for every row.
             if (lcHead == "") break;
@@ -272,7 +270,7 @@ class ExcelImporter
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 string lcMsg = csLoc.GetText("ms_TableFormatError") + "\r\n" + csLoc.GetText("ms_TableRow") + " = " + 1.ToString() + "\r\n" + csLoc.GetText("ms_TableColumn") + " = " + (this.HeaderList.Count + 1).ToString() + "\r\n"; //Taulukon muotoilussa ongelmia.
                 fFrmMain.ShowMessageBox(lcMsg, clsEnums.EMessageCaption.Error, MessageBoxButtons.OK);
@@ -319,10 +317,8 @@ class ExcelImporter
         PartData lnBit = new PartData();
         bool llIsParsed = true;
         
-        foreach(string lcPoint in aPointData)
+        foreach(string lcColumnValue in aPointData)
         {
-            string lcColumnValue = lcPoint.ToString();
-
             // HeaderList is indexed before the bounds check below, so a row with more cells than
             // mapped headers would throw here, outside the try. Each row has ilColumns cells, and
             // gethead stops at the first empty header, so the counts match only while both stop at
@@ -338,7 +334,7 @@ class ExcelImporter
                         lnBit.AssignField(HeaderList[aColumnIndex], lcColumnValue);
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     const string divider = " = ";
                     // Row and column are reported 1-based to match what the user sees in Excel.
@@ -526,8 +522,7 @@ class ExcelImporter
         {
             try
             {
-                Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application)loExcel;
-                application.Visible = false;
+                loExcel.Visible = false;
                 // Opened before the version check, so the finally block below still closes it when
                 // the sheet list comes back empty.
                 Microsoft.Office.Interop.Excel.Workbook workbook = loExcel.Workbooks.Open(aFilePath, 0, true, 5, "", "",

@@ -651,7 +651,6 @@ internal class PartImporter(List<PartData> pListBeamData, CS_Parts_From_Excel__M
     /// </summary>
     public bool ModifyParts()
     {
-        bool xReturn = true;
         int xCounter = 0;
         foreach (PartData xBeamData in m_List_BeamData)
         {
@@ -711,6 +710,6 @@ internal class PartImporter(List<PartData> pListBeamData, CS_Parts_From_Excel__M
             }
         }
         m_Form_Main.SetComplete();
-        return xReturn;
+        return true;
     }
 }

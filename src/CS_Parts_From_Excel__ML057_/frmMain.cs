@@ -215,9 +215,9 @@ namespace CS_Parts_From_Excel__ML057_
       if (string.IsNullOrEmpty(inputData.Path))
       {
         string message = localization.GetText(StringResources.GetString(28668));
-        System.Windows.Forms.DialogResult dr = ShowMessageBox( message,
-                                                              clsEnums.EMessageCaption.Error,
-                                                              MessageBoxButtons.OK);
+        ShowMessageBox( message,
+                        clsEnums.EMessageCaption.Error,
+                        MessageBoxButtons.OK);
         return false;
       }
 
@@ -419,11 +419,9 @@ namespace CS_Parts_From_Excel__ML057_
 
     public void SetProgressMax(int value)
     {
-      SetMaxCallback latedProgress_Maximum = new SetMaxCallback(this.Progress_Maximum);
-
       if (this.iProg.InvokeRequired)
       {
-        this.iProg.Invoke(latedProgress_Maximum, new object[] { value });
+        this.iProg.Invoke(new SetMaxCallback(this.Progress_Maximum), new object[] { value });
         return;
       }
       this.iProg.Maximum = value;
@@ -436,11 +434,9 @@ namespace CS_Parts_From_Excel__ML057_
 
     public void SetProgressMin(int value)
     {
-      SetMinCallback latedProgress_Minimum = new SetMinCallback(this.Progress_Minimum);
-
       if (this.iProg.InvokeRequired)
       {
-        this.iProg.Invoke(latedProgress_Minimum, new object[] { value });
+        this.iProg.Invoke(new SetMinCallback(this.Progress_Minimum), new object[] { value });
         return;
       }
       this.iProg.Minimum = value;
@@ -453,11 +449,9 @@ namespace CS_Parts_From_Excel__ML057_
 
     public void SetProgress(int value)
     {
-      SetProgressCallback latedProgress_Value = new SetProgressCallback(this.Progress_Value);
-
       if (this.iProg.InvokeRequired)
       {
-        this.iProg.Invoke(latedProgress_Value, new object[] { value });
+        this.iProg.Invoke(new SetProgressCallback(this.Progress_Value), new object[] { value });
         return;
       }
       this.iProg.Value = value;
@@ -470,11 +464,9 @@ namespace CS_Parts_From_Excel__ML057_
 
     public int GetProgressValue()
     {
-      GetProgressValueCallback latedGetProgress_Value = new GetProgressValueCallback(this.GetProgress_Value);
-
       if (this.iProg.InvokeRequired)
       {
-        return (int)this.iProg.Invoke(latedGetProgress_Value);
+        return (int)this.iProg.Invoke(new GetProgressValueCallback(this.GetProgress_Value));
       }
       return this.iProg.Value;
     }
@@ -486,11 +478,9 @@ namespace CS_Parts_From_Excel__ML057_
 
     public int GetProgressMax()
     {
-      GetProgressMaxCallback latedGetProgress_Maximum = new GetProgressMaxCallback(this.GetProgress_Maximum);
-
       if (this.iProg.InvokeRequired)
       {
-        return (int)this.iProg.Invoke(latedGetProgress_Maximum);
+        return (int)this.iProg.Invoke(new GetProgressMaxCallback(this.GetProgress_Maximum));
       }
       return this.iProg.Maximum;
     }
@@ -502,11 +492,9 @@ namespace CS_Parts_From_Excel__ML057_
 
     public void SetProgressStep(int value)
     {
-      SetStepCallback latedProgress_Step = new SetStepCallback(this.Progress_Step);
-
       if (this.iProg.InvokeRequired)
       {
-        this.iProg.Invoke(latedProgress_Step, new object[] { value });
+        this.iProg.Invoke(new SetStepCallback(this.Progress_Step), new object[] { value });
         return;
       }
       this.iProg.Step = value;
@@ -606,8 +594,7 @@ namespace CS_Parts_From_Excel__ML057_
       if (!DataValidation(DialogData))
         return;
 
-      List<string> err = errorList;
-      err.Clear();
+      errorList.Clear();
 
       // Validation and clearing the error list happen before this check, so a cancel click with
       // invalid input is rejected without cancelling.
@@ -688,7 +675,7 @@ namespace CS_Parts_From_Excel__ML057_
 
       for (int i = 0; i < Constants.StaticListBoxItems.Length; ++i)
       {
-        int res = list.Items.Add(Constants.StaticListBoxItems[i]);
+        list.Items.Add(Constants.StaticListBoxItems[i]);
         listBoxStrings.Add(Constants.HeaderTexts[Constants.staticItemStartIndex + i]);
       }
 
@@ -807,11 +794,9 @@ namespace CS_Parts_From_Excel__ML057_
 
     void AddItem(ListBox list, TextBox tBox, int index)
     {
-      int i = index;
-
       // Index 7 is the user-defined entry. It asks for a name instead of adding the catalogue
       // text, and nothing is added if the name is empty or the dialog is cancelled.
-      if (i != Constants.udaIndex)
+      if (index != Constants.udaIndex)
       {
         list.Items.Add(Constants.ListBoxItems[index]);
         string toFile = index.ToString();
@@ -825,7 +810,7 @@ namespace CS_Parts_From_Excel__ML057_
         {
           if (dialog.GetText() == "") return;
           list.Items.Add(StringResources.GetString(27623) + dialog.GetText());
-          SaveListBoxItems(i.ToString() + StringResources.GetString(27942) + dialog.GetText());
+          SaveListBoxItems(index.ToString() + StringResources.GetString(27942) + dialog.GetText());
           listBoxStrings.Add(StringResources.GetString(27623) + dialog.GetText());
         }
       }
