@@ -126,7 +126,7 @@ public class JobTests
 
             catalogue.SelectedIndex = 3;
             add.PerformClick();
-            catalogue.SelectedIndex = 7;
+            catalogue.SelectedIndex = Constants.udaIndex;
             Answer(DialogResult.OK, dialog => ((UserDefinedDialog)dialog).SetText("tag"));
             add.PerformClick();
             Answer(DialogResult.Cancel, dialog => ((UserDefinedDialog)dialog).SetText("cancelled"));
